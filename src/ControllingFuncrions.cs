@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ControllingFuncrions : MonoBehaviour {
+	public GameObject brakeButton;
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Reset every frame, so any other resize lasts one frame.
+		brakeButton.GetComponent<UISprite>().width = 110;
+		brakeButton.GetComponent<UISprite>().height = 100;
+	}
+}
