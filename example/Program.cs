@@ -47,7 +47,7 @@ public static class Program
 			functions.scoreLabel.AddComponent<UILabel>();
 			var brakeButton = Make("BrakeButton");
 			brakeButton.AddComponent<UISprite>();
-			functions.gameObject.AddComponent<ControllingFuncrions>().brakeButton = brakeButton;
+			functions.gameObject.AddComponent<ControllingFunctions>().brakeButton = brakeButton;
 		}
 		Application.isLoadingLevel = false;
 		Time.Step(0.1f);

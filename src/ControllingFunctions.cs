@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ControllingFuncrions : MonoBehaviour {
+public class ControllingFunctions : MonoBehaviour {
 	public GameObject brakeButton;
 	
 	// Use this for initialization
