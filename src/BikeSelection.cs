@@ -7,9 +7,6 @@ public class BikeSelection : MonoBehaviour
 	public GameObject bike2; 
 	public int index; 
 
-	public BikeSelection()
-	{	}
-
 	void Start ()
 	{
 		Time.timeScale=1;
