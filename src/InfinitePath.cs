@@ -10,7 +10,7 @@ public class InfinitePath : MonoBehaviour
     /// Set while a swap is pending; blocks both triggers for one second so one marker never moves a
     /// segment twice.
     /// </summary>
-    bool flag;
+    bool swapPending;
 
     // Start is called before the first frame update
     void Start()
@@ -25,16 +25,16 @@ public class InfinitePath : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "ColliderPath1" && flag != true)
+        if (other.gameObject.tag == "ColliderPath1" && swapPending != true)
         {
-            flag = true;
+            swapPending = true;
             // path2 jumps ahead to end1's position.
             path2.transform.position = end1.transform.position;
             StartCoroutine(kill_time());
         }
-        else if (other.gameObject.tag == "ColliderPath2" && flag != true)
+        else if (other.gameObject.tag == "ColliderPath2" && swapPending != true)
         {
-            flag = true;
+            swapPending = true;
             path1.transform.position = end2.transform.position;
             StartCoroutine(kill_time());
         }
@@ -43,6 +43,6 @@ public class InfinitePath : MonoBehaviour
     IEnumerator kill_time()
     {
         yield return new WaitForSeconds(1);
-        flag = false;
+        swapPending = false;
     }
 }
